@@ -184,7 +184,16 @@ namespace VelviRix
             this.pTerminationChar = 13;
             // A high threshold keeps DataReceived from firing for ordinary replies; reading is
             // done by the timer instead.
-            this.serialPort.ReceivedBytesThreshold = 1000;
+            try
+            {
+                this.serialPort.ReceivedBytesThreshold = 1000;
+            }
+            catch (NotImplementedException exception1)
+            {
+                // Mono's SerialPort has no threshold to set and never raises DataReceived.
+                ProjectData.SetProjectError(exception1);
+                ProjectData.ClearProjectError();
+            }
             // Sets State to Idle, which Send requires before it accepts a frame.
             this.ResetTransaction();
             this.CurrentTransaction.ResponseTimeout = 2000;
@@ -688,6 +697,18 @@ namespace VelviRix
         }
 
         public delegate void delegateDataRX(CommMessage RxMessageType, byte[] RxMessage);
+
+        /// <summary>
+        /// Fires on the port's own thread once ReceivedBytesThreshold bytes wait; what waits is
+        /// handed to DataRX on the main window's thread.
+        /// </summary>
+        private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        {
+            byte[] buffer = new byte[this.serialPort.BytesToRead];
+            int num = this.serialPort.Read(buffer, 0, buffer.Length);
+            Array.Resize(ref buffer, num);
+            MyProject.Forms.frmMain.BeginInvoke(new delegateDataRX(this.DataRX), new object[] { CommMessage.GoodRead, buffer });
+        }
 
         public void DataRX(CommMessage RxMessageType, byte[] RxMessage)
         {

@@ -134,6 +134,18 @@ namespace VelviRix
             }
         }
 
+        /// <summary>
+        /// Brings the named page forward, showing it first when it is hidden.
+        /// </summary>
+        public void SelectTab(string TabName)
+        {
+            this.ShowTab(TabName);
+            if (this.mTabControl.TabPages.ContainsKey(TabName))
+            {
+                this.mTabControl.SelectTab(TabName);
+            }
+        }
+
         public TabControl TabControl { set { mTabControl = value; } }
 
         /// <summary>

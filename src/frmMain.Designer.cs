@@ -315,7 +315,7 @@ namespace VelviRix
             // 
             tabPage1.Controls.Add(gridConfig);
             tabPage1.Location = new System.Drawing.Point(4, 22);
-            tabPage1.Name = "tabPage1";
+            tabPage1.Name = "TabConfig";
             tabPage1.Padding = new System.Windows.Forms.Padding(3);
             tabPage1.Size = new System.Drawing.Size(606, 438);
             tabPage1.TabIndex = 0;
@@ -337,7 +337,7 @@ namespace VelviRix
             // 
             tabPage2.Controls.Add(gridCalibr);
             tabPage2.Location = new System.Drawing.Point(4, 22);
-            tabPage2.Name = "tabPage2";
+            tabPage2.Name = "TabCalibration";
             tabPage2.Padding = new System.Windows.Forms.Padding(3);
             tabPage2.Size = new System.Drawing.Size(606, 438);
             tabPage2.TabIndex = 1;
