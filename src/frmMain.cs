@@ -315,64 +315,74 @@ namespace VelviRix
                     this.lblPhotodiodeData.Text = Reply;
                     break;
                 case clsCommand.ReadSetupData:
-                    this.FillTable(this.SettingsData.Tables["Setup"], Reply);
+                    this.FillGrid(this.gridConfig, Reply);
                     this.MyTabs.SelectTab(clsMyTabs.TabNames.TabConfig);
                     break;
                 case clsCommand.ConfigCommand:
-                    this.FillTable(this.SettingsData.Tables["Calibration"], Reply);
+                    this.FillGrid(this.gridCalibr, Reply);
                     this.MyTabs.SelectTab(clsMyTabs.TabNames.TabCalibration);
                     break;
             }
         }
 
         /// <summary>
-        /// Pairs is name=value pairs joined by commas, one row each.
+        /// Pairs is name=value pairs joined by commas, one row each. The grid is bound again
+        /// afterwards, since Mono's DataGridView miscounts rows added to a bound table.
         /// </summary>
-        private void FillTable(DataTable Table, string Pairs)
+        private void FillGrid(DataGridView Grid, string Pairs)
         {
-            Table.Clear();
+            DataTable table = (DataTable)Grid.DataSource;
+            Grid.DataSource = null;
+            table.Clear();
             foreach (string pair in Strings.Split(Pairs, ","))
             {
                 string[] parts = Strings.Split(pair, "=", 2);
                 if (parts.Length == 2)
                 {
-                    Table.Rows.Add(parts[0], parts[1]);
+                    table.Rows.Add(parts[0], parts[1]);
                 }
             }
+            Grid.DataSource = table;
         }
 
         private void btnExport_Click(object sender, EventArgs e)
         {
-            SaveFileDialog dialog = new SaveFileDialog();
-            dialog.Filter = "xml files (*.xml)|*.xml";
-            dialog.InitialDirectory = MySettingsProperty.Settings.SaveSettingsPath;
-            if (dialog.ShowDialog() == DialogResult.OK)
+            using (SaveFileDialog dialog = new SaveFileDialog())
             {
-                // A row being edited in a grid is written with its new values.
-                this.BindingContext[this.gridConfig.DataSource].EndCurrentEdit();
-                this.BindingContext[this.gridCalibr.DataSource].EndCurrentEdit();
-                this.SettingsData.WriteXml(dialog.FileName, XmlWriteMode.WriteSchema);
-                MySettingsProperty.Settings.SaveSettingsPath = Path.GetDirectoryName(dialog.FileName);
+                dialog.Filter = "xml files (*.xml)|*.xml";
+                dialog.InitialDirectory = MySettingsProperty.Settings.SaveSettingsPath;
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    // A row being edited in a grid is written with its new values.
+                    this.BindingContext[this.gridConfig.DataSource].EndCurrentEdit();
+                    this.BindingContext[this.gridCalibr.DataSource].EndCurrentEdit();
+                    this.SettingsData.WriteXml(dialog.FileName, XmlWriteMode.WriteSchema);
+                    MySettingsProperty.Settings.SaveSettingsPath = Path.GetDirectoryName(dialog.FileName);
+                }
             }
         }
 
         private void btnImport_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = "xml files (*.xml)|*.xml";
-            dialog.InitialDirectory = MySettingsProperty.Settings.OpenSettingsPath;
-            if (dialog.ShowDialog() != DialogResult.OK)
+            string fileName;
+            using (OpenFileDialog dialog = new OpenFileDialog())
             {
-                return;
+                dialog.Filter = "xml files (*.xml)|*.xml";
+                dialog.InitialDirectory = MySettingsProperty.Settings.OpenSettingsPath;
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                fileName = dialog.FileName;
             }
-            MySettingsProperty.Settings.OpenSettingsPath = Path.GetDirectoryName(dialog.FileName);
+            MySettingsProperty.Settings.OpenSettingsPath = Path.GetDirectoryName(fileName);
             // The file is read into a copy first, so one that is not an export leaves the grids
             // as they were.
             DataSet imported = this.SettingsData.Clone();
             try
             {
                 DataSet file = new DataSet();
-                file.ReadXml(dialog.FileName);
+                file.ReadXml(fileName);
                 if (!(file.Tables.Contains("Setup") & file.Tables.Contains("Calibration")))
                 {
                     throw new InvalidDataException();
@@ -382,12 +392,17 @@ namespace VelviRix
             catch (Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                Interaction.MsgBox(dialog.FileName + " is not an exported setup.", MsgBoxStyle.Exclamation, "Import");
+                Interaction.MsgBox(fileName + " is not an exported setup.", MsgBoxStyle.Exclamation, "Import");
                 ProjectData.ClearProjectError();
                 return;
             }
+            // Unbound while the tables change, as in FillGrid.
+            this.gridConfig.DataSource = null;
+            this.gridCalibr.DataSource = null;
             this.SettingsData.Clear();
             this.SettingsData.Merge(imported);
+            this.gridConfig.DataSource = this.SettingsData.Tables["Setup"];
+            this.gridCalibr.DataSource = this.SettingsData.Tables["Calibration"];
             this.MyTabs.SelectTab(clsMyTabs.TabNames.TabConfig);
             if (this.SettingsData.Tables["Calibration"].Rows.Count > 0)
             {
