@@ -4,7 +4,6 @@
 # open the stand-in's pseudo-terminal, then stops the stand-in. Needs root for the link.
 here=$(cd "$(dirname "$0")" && pwd)
 cc -shared -fPIC -o "$here/ptyfix.so" "$here/ptyfix.c" -ldl || exit 1
-rm -f /tmp/velvirix-device-flash.txt
 [ -L /dev/ttyUSB0 ] && rm -f /dev/ttyUSB0
 python3 "$here/device.py" &
 device=$!
