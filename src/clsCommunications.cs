@@ -212,6 +212,8 @@ namespace VelviRix
             string[] tempPortList = new string[1];
             int ComPortCount2 = 0;
             string[] tempPortList2 = new string[1];
+            // Each scan builds the list afresh.
+            this.ComPortList = new string[0];
             try
             {
                 int num = 0;
@@ -256,9 +258,7 @@ namespace VelviRix
                     for (int num101 = num67; num101 <= num89; num101++)
                     {
 
-                        // Grows by one each time, keeping earlier entries; ComPortList is never
-                        // cleared, so a fresh scan overwrites from slot zero but leftover slots
-                        // from a longer earlier scan stay.
+                        // Grows by one each time, keeping earlier entries.
                         ComPortList = (string[])Utils.CopyArray(ComPortList, new string[ComPortList.Length + 1]);
                         ComPortList[ComPortList.Length - 1] = tempPortList2[num101];
                     }
@@ -464,6 +464,8 @@ namespace VelviRix
                 return false;
             }
             this.CurrentTransaction.State = 2;
+            // Kept for the one retry after a failed reply.
+            this.TXbuffer = bytes;
             this.CurrentTransaction.Request = bytes;
             this.CurrentTransaction.DoRequest = 1;
             this.SendRequest();

@@ -1,8 +1,10 @@
+using System.Collections.Generic;
 using System.Text;
 using Xunit;
 
 namespace VelviRix.Tests
 {
+    [Collection("Window")]
     public class CommunicationsTests
     {
         private static string Next(clsCommunications comm)
@@ -23,6 +25,40 @@ namespace VelviRix.Tests
             Assert.Equal("\u0002LAB\r", Next(comm));
             Assert.Equal("\u0002XY\r", Next(comm));
             Assert.Equal(new byte[] { 0 }, comm.ReadQ());
+        }
+
+        [Fact]
+        public void AFailedSendIsRetriedOnceWithTheSameFrameThenHalts()
+        {
+            Ui.Run(() =>
+            {
+                frmMain window = Ui.Window();
+                Ui.Idle(window);
+                // The window's monitor stays off the line while this caller uses it.
+                window.btnCloseComPort.PerformClick();
+                clsCommunications comm = new clsCommunications();
+                Assert.Contains(Ui.DevicePort, comm.GetComPortList);
+                comm.ComPort = Ui.DevicePort;
+                // The stand-in's text replies never pass a Modbus CRC.
+                comm.CommunicationsModeProperty = clsCommunications.CommunicationsMode.Modbus;
+                List<string> sent = new List<string>();
+                bool halted = false;
+                comm.ComMessage += (type, rx, tx) =>
+                {
+                    if (type == clsCommunications.CommMessage.GoodWrite)
+                    {
+                        sent.Add(Encoding.ASCII.GetString(tx));
+                    }
+                    halted |= type == clsCommunications.CommMessage.ErrorHaltedCom;
+                };
+                using (Ui.DismissMessageBox())
+                {
+                    Assert.True(comm.Send(Encoding.ASCII.GetBytes("\u0002V\r")));
+                    Ui.Pump(() => halted);
+                }
+                comm.closeport();
+                Assert.Equal(new[] { "\u0002V\r", "\u0002V\r" }, sent);
+            });
         }
 
         [Fact]

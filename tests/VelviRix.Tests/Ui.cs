@@ -125,6 +125,27 @@ namespace VelviRix.Tests
         }
 
         /// <summary>
+        /// Closes the next window other than the main one, such as a message box; disposing the
+        /// timer returned stops the watch.
+        /// </summary>
+        public static IDisposable DismissMessageBox()
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 200;
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => !(form is frmMain));
+                if (box != null)
+                {
+                    timer.Dispose();
+                    box.Close();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
         /// Disposes the windows left open and runs pending finalizers while the display is still
         /// there: Mono's controls fail when finalized at exit.
         /// </summary>
