@@ -127,13 +127,9 @@ namespace VelviRix
             FinishedQueue
         }
 
-        /// <summary>
-        /// State holds CommState values as plain ints: 1 Idle, 2 SendRequest, 3 WaitingForReply, 4
-        /// Processing, 5 ProcessingError.
-        /// </summary>
         private struct Comm_SerialTransaction
         {
-            public int State;
+            public CommState State;
 
             public long ErrorCounter;
             public long SuccessCounter;
@@ -459,11 +455,11 @@ namespace VelviRix
         /// </summary>
         public bool Send(byte[] bytes)
         {
-            if (this.CurrentTransaction.State != 1)
+            if (this.CurrentTransaction.State != CommState.Idle)
             {
                 return false;
             }
-            this.CurrentTransaction.State = 2;
+            this.CurrentTransaction.State = CommState.SendRequest;
             // Kept for the one retry after a failed reply.
             this.TXbuffer = bytes;
             this.CurrentTransaction.Request = bytes;
@@ -508,7 +504,7 @@ namespace VelviRix
                     flag = true;
                     this.CurrentTransaction.DoRequest = 0;
                     this.CurrentTransaction.bFirstReception = true;
-                    this.CurrentTransaction.State = 3;
+                    this.CurrentTransaction.State = CommState.WaitingForReply;
                     this.tmrCommunicationsMain.Enabled = true;
                 }
                 catch (Exception exception3)
@@ -574,10 +570,10 @@ namespace VelviRix
                 this.CurrentTransaction.ResponseCounter = 0;
             }
             // Set before the mode checks, so a complete reply found on this same tick overrides it
-            // with state 4.
+            // with Processing.
             if (this.CurrentTransaction.ResponseTimeout <= this.CurrentTransaction.ResponseCounter)
             {
-                this.CurrentTransaction.State = 5;
+                this.CurrentTransaction.State = CommState.ProcessingError;
             }
             // Completion is only tested once at least one byte has arrived; with no bytes the
             // timeout alone ends the wait.
@@ -593,13 +589,13 @@ namespace VelviRix
                     case CommunicationsMode.Modbus:
                         if (modModbusCRC.CheckArrayForCRC(this.CurrentTransaction.Reply, this.CurrentTransaction.Reply.Length, 0))
                         {
-                            this.CurrentTransaction.State = 4;
+                            this.CurrentTransaction.State = CommState.Processing;
                         }
                         break;
                     case CommunicationsMode.ControlCharacter:
                         if (Array.IndexOf(this.CurrentTransaction.Reply, this.pTerminationChar) >= 0)
                         {
-                            this.CurrentTransaction.State = 4;
+                            this.CurrentTransaction.State = CommState.Processing;
                         }
 
                         break;
@@ -608,7 +604,7 @@ namespace VelviRix
                     case CommunicationsMode.TimeOut:
                         if ((this.CurrentTransaction.ResponseTimeout <= this.CurrentTransaction.ResponseCounter))
                         {
-                            this.CurrentTransaction.State = 4;
+                            this.CurrentTransaction.State = CommState.Processing;
                         }
                         break;
                     default:
@@ -617,7 +613,7 @@ namespace VelviRix
             }
             ComMessageEventHandler ComMessageEvent;
 
-            if ((this.CurrentTransaction.State == 4))
+            if (this.CurrentTransaction.State == CommState.Processing)
 
             {
                 ComMessageEvent = this.ComMessageEvent;
@@ -636,7 +632,7 @@ namespace VelviRix
 
 
 
-            if ((this.CurrentTransaction.State == 5))
+            if (this.CurrentTransaction.State == CommState.ProcessingError)
             {
                 // In Modbus mode, data that arrived but never passed the CRC check is reported as
                 // a CRC error instead of a timeout.
@@ -695,7 +691,7 @@ namespace VelviRix
             this.CurrentTransaction.DoRequest = 0;
             this.CurrentTransaction.Reply = new byte[1];
             this.CurrentTransaction.Request = new byte[1];
-            this.CurrentTransaction.State = 1;
+            this.CurrentTransaction.State = CommState.Idle;
         }
 
         public delegate void delegateDataRX(CommMessage RxMessageType, byte[] RxMessage);
