@@ -204,59 +204,50 @@ namespace VelviRix
         /// </summary>
         private void FindComPorts()
         {
-            int ComPortCount1 = 0;
+            int FiveCharCount = 0;
             string[] tempPortList = new string[1];
-            int ComPortCount2 = 0;
-            string[] tempPortList2 = new string[1];
+            int ComPortCount = 0;
+            string[] FiveCharPortList = new string[1];
             // Each scan builds the list afresh.
             this.ComPortList = new string[0];
             try
             {
-                int num = 0;
-                int num1 = MyProject.Computer.Ports.SerialPortNames.Count - 1;
-
-                for (int num2 = num; num2 <= num1; num2++)
+                for (int index = 0; index < MyProject.Computer.Ports.SerialPortNames.Count; index++)
                 {
-                    tempPortList = (string[])Utils.CopyArray(tempPortList, new string[num2 + 1]);
-                    tempPortList[num2] = MyProject.Computer.Ports.SerialPortNames[num2];
+                    tempPortList = (string[])Utils.CopyArray(tempPortList, new string[index + 1]);
+                    tempPortList[index] = MyProject.Computer.Ports.SerialPortNames[index];
                 }
 
                 Array.Sort(tempPortList);
-                int num3 = 0;
-                int num4 = tempPortList.GetUpperBound(0);
-
-                for (int num5 = num3; num5 <= num4; num5++)
+                for (int index = 0; index <= tempPortList.GetUpperBound(0); index++)
                 {
-                    // Long names are appended to ComPortList as found; five-character names are
+                    // Other names are appended to ComPortList as found; five-character names are
                     // held back and added at the end.
-                    if (tempPortList[num5].Length == 5)
+                    if (tempPortList[index].Length == 5)
                     {
-                        tempPortList2 = (string[])Utils.CopyArray(tempPortList2, new string[ComPortCount1 + 1]);
-                        tempPortList2[ComPortCount1] = tempPortList[num5];
-                        ComPortCount1 = ComPortCount1 + 1;
+                        FiveCharPortList = (string[])Utils.CopyArray(FiveCharPortList, new string[FiveCharCount + 1]);
+                        FiveCharPortList[FiveCharCount] = tempPortList[index];
+                        FiveCharCount = FiveCharCount + 1;
                     }
                     else
                     {
-                        ComPortList = (string[])Utils.CopyArray(ComPortList, new string[ComPortCount2 + 1]);
-                        ComPortList[ComPortCount2] = tempPortList[num5];
-                        ComPortCount2 = ComPortCount2 + 1;
+                        ComPortList = (string[])Utils.CopyArray(ComPortList, new string[ComPortCount + 1]);
+                        ComPortList[ComPortCount] = tempPortList[index];
+                        ComPortCount = ComPortCount + 1;
                     }
                 }
 
 
-                // tempPortList2 starts as a one-slot array, so a null first slot means no long
-                // names were found.
-                if ((tempPortList2[0] != null))
+                // FiveCharPortList starts as a one-slot array, so a null first slot means no
+                // five-character names were found.
+                if (FiveCharPortList[0] != null)
                 {
-                    int num67 = 0;
-                    int num89 = tempPortList2.GetUpperBound(0);
-
-                    for (int num101 = num67; num101 <= num89; num101++)
+                    for (int index = 0; index <= FiveCharPortList.GetUpperBound(0); index++)
                     {
 
                         // Grows by one each time, keeping earlier entries.
                         ComPortList = (string[])Utils.CopyArray(ComPortList, new string[ComPortList.Length + 1]);
-                        ComPortList[ComPortList.Length - 1] = tempPortList2[num101];
+                        ComPortList[ComPortList.Length - 1] = FiveCharPortList[index];
                     }
                 }
 
@@ -264,7 +255,6 @@ namespace VelviRix
             catch (Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 Interaction.MsgBox("No Com Ports Found", MsgBoxStyle.Exclamation, null);
                 ProjectData.ClearProjectError();
             }
@@ -301,42 +291,38 @@ namespace VelviRix
             }
             set
             {
-                SerialPort port1 = this.serialPort;
-                if (port1.IsOpen)
+                if (this.serialPort.IsOpen)
                 {
-                    port1.Close();
+                    this.serialPort.Close();
                 }
                 // The port is closed first because these settings cannot change on an open port;
                 // any non-numeric text throws from ToInteger.
-                port1.BaudRate = Conversions.ToInteger(value);
+                this.serialPort.BaudRate = Conversions.ToInteger(value);
 
-                int num = port1.BaudRate;
                 // Only these four rates set timeouts; any other rate keeps the last values.
-                if (num == Conversions.ToInteger("9600"))
+                if (this.serialPort.BaudRate == 9600)
                 {
                     this.CurrentTransaction.ResponseTimeout = 500;
                     this.CurrentTransaction.TurnaroundTimeout = 50;
                 }
-                else if (num == Conversions.ToInteger("19200"))
+                else if (this.serialPort.BaudRate == 19200)
                 {
                     this.CurrentTransaction.ResponseTimeout = 100;
                     this.CurrentTransaction.TurnaroundTimeout = 50;
                 }
-                else if (num == Conversions.ToInteger("57600"))
+                else if (this.serialPort.BaudRate == 57600)
                 {
                     this.CurrentTransaction.ResponseTimeout = 100;
                     this.CurrentTransaction.TurnaroundTimeout = 50;
                 }
-                else if (num == Conversions.ToInteger("115200"))
+                else if (this.serialPort.BaudRate == 115200)
                 {
                     this.CurrentTransaction.ResponseTimeout = 100;
                     this.CurrentTransaction.TurnaroundTimeout = 50;
                 }
-                port1.Parity = Parity.None;
-                port1.DataBits = 8;
-                port1.StopBits = StopBits.One;
-
-                port1 = null;
+                this.serialPort.Parity = Parity.None;
+                this.serialPort.DataBits = 8;
+                this.serialPort.StopBits = StopBits.One;
             }
         }
 
@@ -391,7 +377,7 @@ namespace VelviRix
         /// </summary>
         public bool openport()
         {
-            bool flag;
+            bool opened;
             try
             {
                 if (!this.serialPort.IsOpen)
@@ -399,12 +385,11 @@ namespace VelviRix
                     this.serialPort.Open();
                 }
                 this.CurrentTransaction.bPortValid = true;
-                flag = true;
+                opened = true;
             }
             catch (Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 var ComMessageEvent = this.ComMessageEvent;
                 if ((ComMessageEvent != null))
                 {
@@ -412,10 +397,10 @@ namespace VelviRix
                 }
                 this.CurrentTransaction.bPortValid = false;
                 this.CurrentTransaction.bIsErrorException = true;
-                flag = false;
+                opened = false;
                 ProjectData.ClearProjectError();
             }
-            return flag;
+            return opened;
         }
 
         public void closeport()
@@ -479,8 +464,6 @@ namespace VelviRix
         /// </summary>
         public void SendRequest()
         {
-            bool flag;
-            string description = "";
             this.CurrentTransaction.TransactionCounter = 0L;
             if (!this.openport())
             {
@@ -488,7 +471,6 @@ namespace VelviRix
             }
             else
             {
-                flag = true;
                 try
                 {
                     // Discarding the input buffer before writing keeps leftover bytes from an
@@ -501,7 +483,6 @@ namespace VelviRix
                     {
                         ComMessageEvent(CommMessage.GoodWrite, pEmptyByte, this.CurrentTransaction.Request);
                     }
-                    flag = true;
                     this.CurrentTransaction.DoRequest = 0;
                     this.CurrentTransaction.bFirstReception = true;
                     this.CurrentTransaction.State = CommState.WaitingForReply;
@@ -510,9 +491,6 @@ namespace VelviRix
                 catch (Exception exception3)
                 {
                     ProjectData.SetProjectError(exception3);
-                    Exception exception = exception3;
-                    flag = false;
-                    description = exception.ToString();
                     ComMessageEventHandler ComMessageEvent = this.ComMessageEvent;
                     if ((ComMessageEvent != null))
                     {
@@ -534,37 +512,36 @@ namespace VelviRix
         /// </summary>
         public void WaitingForReply()
         {
-            byte[] buffer1;
-            int num3;
-            int num1 = 0;
-            int num2 = 0;
+            byte[] buffer;
+            int bytesRead;
+            int bytesToRead = 0;
+            int offset = 0;
             try
             {
-                num1 = this.serialPort.BytesToRead;
+                bytesToRead = this.serialPort.BytesToRead;
             }
             catch (Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 ProjectData.ClearProjectError();
             }
-            if (num1 > 0)
+            if (bytesToRead > 0)
             {
-                // One byte larger than needed; only num3 bytes read are copied, so the extra slot
+                // One byte larger than needed; only the bytes read are copied, so the extra slot
                 // is never used.
-                buffer1 = new byte[num1 + 1];
-                num3 = this.serialPort.Read(buffer1, 0, num1);
-                num2 = this.CurrentTransaction.Reply.Length;
+                buffer = new byte[bytesToRead + 1];
+                bytesRead = this.serialPort.Read(buffer, 0, bytesToRead);
+                offset = this.CurrentTransaction.Reply.Length;
                 if (this.CurrentTransaction.bFirstReception)
                 {
                     // Reply starts as a one-byte placeholder from ResetTransaction; on the first
                     // bytes the write offset is reset to zero so that placeholder is overwritten
                     // instead of kept.
-                    num2 = 0;
+                    offset = 0;
                     this.CurrentTransaction.bFirstReception = false;
                 }
-                Array.Resize(ref this.CurrentTransaction.Reply, num2 + num3);
-                Array.Copy(buffer1, 0, this.CurrentTransaction.Reply, num2, num3);
+                Array.Resize(ref this.CurrentTransaction.Reply, offset + bytesRead);
+                Array.Copy(buffer, 0, this.CurrentTransaction.Reply, offset, bytesRead);
                 // Any new data restarts the timeout, so ResponseTimeout measures silence, not
                 // total reply time.
                 this.CurrentTransaction.ResponseCounter = 0;
@@ -740,18 +717,12 @@ namespace VelviRix
 
         public bool IsQueueEmpty()
         {
-            bool ret_val;
-            if (SerialQ.Count == 0)
-                ret_val = true;
-            else
-                ret_val = false;
-            return ret_val;
+            return SerialQ.Count == 0;
         }
 
         public int QueueContents()
         {
-            int ret_val = SerialQ.Count;
-            return ret_val;
+            return SerialQ.Count;
         }
 
         /// <summary>
@@ -767,22 +738,20 @@ namespace VelviRix
 
                 if ((this.pCommunicationsMode != CommunicationsMode.ReceiveLength))
                 {
-                    stream1.WriteByte((byte)2);
+                    stream1.WriteByte(2);
                 }
                 stream1.WriteByte(Command);
 
                 if ((this.pCommunicationsMode != CommunicationsMode.ReceiveLength))
                 {
-                    stream1.WriteByte((byte)13);
+                    stream1.WriteByte(13);
                 }
                 bytes = stream1.ToArray();
                 this.SerialQ.Enqueue(bytes);
             }
             finally
             {
-                {
-                    stream1.Close();
-                }
+                stream1.Close();
             }
         }
 
@@ -799,19 +768,17 @@ namespace VelviRix
             try
             {
 
-                stream1.WriteByte((byte)2);
+                stream1.WriteByte(2);
                 stream1.WriteByte(Command);
 
                 stream1.Write(buffer2, 0, buffer2.Length);
-                stream1.WriteByte((byte)13);
+                stream1.WriteByte(13);
                 buffer1 = stream1.ToArray();
                 this.SerialQ.Enqueue(buffer1);
             }
             finally
             {
-                {
-                    stream1.Close();
-                }
+                stream1.Close();
             }
         }
 
@@ -821,19 +788,17 @@ namespace VelviRix
             MemoryStream stream1 = new MemoryStream();
             try
             {
-                stream1.WriteByte((byte)2);;
+                stream1.WriteByte(2);
                 stream1.WriteByte(Command);
 
                 stream1.Write(Data, 0, Data.Length);
-                stream1.WriteByte((byte)13);
+                stream1.WriteByte(13);
                 buffer1 = stream1.ToArray();
                 this.SerialQ.Enqueue(buffer1);
             }
             finally
             {
-                {
-                    stream1.Close();
-                }
+                stream1.Close();
             }
         }
 
@@ -851,18 +816,16 @@ namespace VelviRix
             try
             {
 
-                stream1.WriteByte((byte)2);
+                stream1.WriteByte(2);
 
                 stream1.Write(buffer2, 0, buffer2.Length);
-                stream1.WriteByte((byte)13);
+                stream1.WriteByte(13);
                 buffer1 = stream1.ToArray();
                 this.SerialQ.Enqueue(buffer1);
             }
             finally
             {
-                {
-                    stream1.Close();
-                }
+                stream1.Close();
             }
         }
     }
