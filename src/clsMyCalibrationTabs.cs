@@ -70,8 +70,8 @@ namespace VelviRix
             bIsTabClassInitialized = true;
 
             // All calibration tabs start hidden.
-            this.Tabs.Initialize(TabNames.Cal0.ToString(), false);;
-            this.Tabs.Initialize(TabNames.Cal1.ToString(), false);;
+            this.Tabs.Initialize(TabNames.Cal0.ToString(), false);
+            this.Tabs.Initialize(TabNames.Cal1.ToString(), false);
             this.Tabs.Initialize(TabNames.Cal2.ToString(), false);
             this.Tabs.Initialize(TabNames.Cal3.ToString(), false);
             this.Tabs.Initialize(TabNames.Cal4.ToString(), false);

@@ -75,8 +75,8 @@ namespace VelviRix
             bIsTabClassInitialized = true;
 
             // Only the startup, com setup and label tabs start visible.
-            this.Tabs.Initialize(TabNames.TabStartup.ToString(), true);;
-            this.Tabs.Initialize(TabNames.TabSetup1.ToString(), false);;
+            this.Tabs.Initialize(TabNames.TabStartup.ToString(), true);
+            this.Tabs.Initialize(TabNames.TabSetup1.ToString(), false);
             this.Tabs.Initialize(TabNames.TabSetup2.ToString(), false);
             this.Tabs.Initialize(TabNames.TabSetup3.ToString(), false);
             this.Tabs.Initialize(TabNames.TabSetup4.ToString(), false);

@@ -28,7 +28,7 @@ namespace VelviRix
             // and the next call reuses it, because TabCount does not advance.
             this.TabPages = (sTabInfo[])Utils.CopyArray(this.TabPages, new sTabInfo[(this.TabCount + 1)]);
             ProjectData.ClearProjectError();
-            bool flag;
+            bool failed;
             try
             {
                 this.TabPages[this.TabCount].TabPage = this.mTabControl.TabPages[TabName];
@@ -45,16 +45,16 @@ namespace VelviRix
                 {
                     this.HideTab(TabName);
                 }
-                flag = false;
+                failed = false;
                 this.TabCount++;
             }
             catch (Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                flag = true;
+                failed = true;
                 ProjectData.ClearProjectError();
             }
-            return flag;
+            return failed;
         }
 
         public void ShowTab(string TabName)
@@ -64,16 +64,15 @@ namespace VelviRix
             ProjectData.ClearProjectError();
             try
             {
-                int num = 0;
-                int num2 = this.TabPages.GetUpperBound(0);
+                int position = 0;
 
-                // num counts visible entries listed before the target, giving its insert position
-                // so shown pages keep their Initialize order.
-                for (int index = 0; index <= num2; index++)
+                // position counts visible entries listed before the target, giving its insert
+                // position so shown pages keep their Initialize order.
+                for (int index = 0; index <= this.TabPages.GetUpperBound(0); index++)
                 {
                     if (this.TabPages[index].Visible)
                     {
-                        num++;
+                        position++;
                     }
                     if ((Operators.CompareString(this.TabPages[index].TabPage.Name, TabName, false) == 0))
                     {
@@ -82,7 +81,7 @@ namespace VelviRix
                         if (!this.mTabControl.TabPages.Contains(Tab))
                         {
                             // Pages already on the control are left where they are.
-                            this.mTabControl.TabPages.Insert(num, Tab);
+                            this.mTabControl.TabPages.Insert(position, Tab);
                         }
 
                         break;
@@ -94,7 +93,6 @@ namespace VelviRix
             catch (Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 Interaction.MsgBox(Information.Err().Description, MsgBoxStyle.OkOnly, null);
                 ProjectData.ClearProjectError();
             }
@@ -107,8 +105,7 @@ namespace VelviRix
             try
             {
                 int index = 0;
-                int num = this.TabPages.GetUpperBound(0);
-                while (index <= num)
+                while (index <= this.TabPages.GetUpperBound(0))
                 {
                     if ((Operators.CompareString(this.TabPages[index].TabPage.Name, TabName, false) == 0))
                     {
@@ -128,7 +125,6 @@ namespace VelviRix
             catch (Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 Interaction.MsgBox(Information.Err().Description, MsgBoxStyle.OkOnly, null);
                 ProjectData.ClearProjectError();
             }
