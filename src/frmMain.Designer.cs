@@ -52,7 +52,7 @@ namespace VelviRix
             ComStatus = new System.Windows.Forms.ToolStripStatusLabel();
             HardwareStatus = new System.Windows.Forms.ToolStripStatusLabel();
             ProgressBar1 = new System.Windows.Forms.ToolStripProgressBar();
-            txtLogFile = new SaveFileDialog();
+            dlgLogFile = new SaveFileDialog();
             Timer1 = new System.Windows.Forms.Timer(components);
             ((ISupportInitialize)SplitContainer1).BeginInit();
             SplitContainer1.Panel1.SuspendLayout();
@@ -430,9 +430,9 @@ namespace VelviRix
             ProgressBar1.Size = new System.Drawing.Size(150, 27);
             ProgressBar1.Visible = false;
             // 
-            // txtLogFile
+            // dlgLogFile
             // 
-            txtLogFile.Filter = "xml files (*.xml)|*.txt|All files (*.*)|*.*";
+            dlgLogFile.Filter = "xml files (*.xml)|*.txt|All files (*.*)|*.*";
             // 
             // Timer1
             // 
@@ -508,7 +508,7 @@ namespace VelviRix
         internal System.Windows.Forms.ToolStripStatusLabel ComStatus;
         internal System.Windows.Forms.ToolStripStatusLabel HardwareStatus;
         internal System.Windows.Forms.ToolStripProgressBar ProgressBar1;
-        internal SaveFileDialog txtLogFile;
+        internal SaveFileDialog dlgLogFile;
         internal System.Windows.Forms.Timer Timer1;
     }
 }

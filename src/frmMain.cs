@@ -412,9 +412,9 @@ namespace VelviRix
 
         private void btnLogFile_Click(object sender, EventArgs e)
         {
-            if (this.txtLogFile.ShowDialog() == DialogResult.OK)
+            if (this.dlgLogFile.ShowDialog() == DialogResult.OK)
             {
-                MyProject.Computer.FileSystem.WriteAllText(this.txtLogFile.FileName, this.LogText.ToString(), false);
+                MyProject.Computer.FileSystem.WriteAllText(this.dlgLogFile.FileName, this.LogText.ToString(), false);
             }
         }
 
